@@ -59,7 +59,7 @@ namespace DevExpress.Xpf.DemoBase.DemoData {
 		static bool isCSLanguage;
 		static DemoHelper() {
 			// Fixed once per process; browser-hosted maps to Silverlight.
-			visibility = BrowserInteropHelper.IsBrowserHosted ? DemoVisibility.Silverlight : DemoVisibility.Wpf;
+			visibility = BrowserInteropHelper.IsBrowserHosted ? DemoVisibility.SilverLight : DemoVisibility.Wpf;
 		}
 		static DemoVisibility visibility;
 		public static DemoVisibility Visibility { get { return visibility; } }

@@ -9,4 +9,16 @@ namespace DevExpress.Xpf.DemoBase.DemoData {
     /// Handler signature for events that carry LaunchEventArgs.
     /// </summary>
     public delegate void LaunchEventHandler(object sender, LaunchEventArgs e);
+
+    public class LaunchEventArgs : DemoCenterInfoEventArgs {
+        LaunchType launchType;
+
+        public LaunchEventArgs(LaunchType launchType, DemoCenterInfo info) : base(info) {
+            this.launchType = launchType;
+        }
+
+        public LaunchType LaunchType {
+            get { return launchType; }
+        }
+    }
 }
