@@ -108,11 +108,13 @@ namespace DevExpress.Xpf.DemoBase.DemoData {
 		/// <summary>
 		/// Returns the prefix of the first manifest resource name containing "g.resources",
 		/// including its trailing dot ("MyDemo.g.resources" gives "MyDemo."). Returns null when
-		/// there is none.
+		/// there is none or the assembly is null.
 		/// </summary>
 		static string GetDefaultNamespace(Assembly assembly) {
 			const string resKeyEnd = "g.resources";
 			string defaultNamespace;
+			if(assembly == null)
+				return null;
 			string[] resourceNames = assembly.GetManifestResourceNames();
 			foreach(string resourceName in resourceNames) {
 				int index = resourceName.IndexOf(resKeyEnd);
