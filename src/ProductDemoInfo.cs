@@ -47,7 +47,7 @@ namespace DevExpress.Xpf.DemoBase.DemoData {
             if(obj == null || obj.GetType() != typeof(ProductDemoInfo))
                 return false;
             ProductDemoInfo o = (ProductDemoInfo)obj;
-            return (object)AllProducts == (object)o.AllProducts && (object)Platform == (object)o.Platform && Product == o.Product && Demo == o.Demo;
+            return AllProducts == o.AllProducts && Platform == o.Platform && Product == o.Product && Demo == o.Demo;
         }
         public override int GetHashCode() {
             return base.GetHashCode() + Demo.GetHashCode();

@@ -86,7 +86,7 @@ namespace DevExpress.Xpf.DemoBase.DemoData {
             if(obj == null || obj.GetType() != typeof(ProductDemoModuleInfo))
                 return false;
             ProductDemoModuleInfo o = (ProductDemoModuleInfo)obj;
-            return (object)AllProducts == (object)o.AllProducts && (object)Platform == (object)o.Platform && Product == o.Product && Demo == o.Demo && Module == o.Module;
+            return AllProducts == o.AllProducts && Platform == o.Platform && Product == o.Product && Demo == o.Demo && Module == o.Module;
         }
         public override int GetHashCode() {
             return base.GetHashCode() + Module.GetHashCode();

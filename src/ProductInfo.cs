@@ -63,7 +63,7 @@ namespace DevExpress.Xpf.DemoBase.DemoData {
             if(obj == null || obj.GetType() != typeof(ProductInfo))
                 return false;
             ProductInfo o = (ProductInfo)obj;
-            return (object)AllProducts == (object)o.AllProducts && (object)Platform == (object)o.Platform && Product == o.Product;
+            return AllProducts == o.AllProducts && Platform == o.Platform && Product == o.Product;
         }
         public override int GetHashCode() {
             return base.GetHashCode() + Product.GetHashCode();
