@@ -112,15 +112,13 @@ namespace DevExpress.Xpf.DemoBase.DemoData {
 		/// </summary>
 		static string GetDefaultNamespace(Assembly assembly) {
 			const string resKeyEnd = "g.resources";
-			string defaultNamespace;
 			if(assembly == null)
 				return null;
 			string[] resourceNames = assembly.GetManifestResourceNames();
 			foreach(string resourceName in resourceNames) {
 				int index = resourceName.IndexOf(resKeyEnd);
 				if(index >= 0) {
-					defaultNamespace = resourceName.Remove(index);
-					return defaultNamespace;
+					return resourceName.Remove(index);
 				}
 			}
 			return null;
