@@ -117,7 +117,7 @@ namespace DevExpress.Xpf.DemoBase.DemoData {
             }
             // Only the first colon separates; any later colon stays in the type name.
             string prefix = type.Remove(index);
-            string tempType = type.Substring(index + 1);
+            string typeName = type.Substring(index + 1);
             Namespace ns = null;
             foreach(Namespace item in Namespaces) {
                 if(item.Prefix == prefix) {
@@ -128,10 +128,10 @@ namespace DevExpress.Xpf.DemoBase.DemoData {
             if(ns == null)
                 throw new ArgumentOutOfRangeException("type");
             // Entries are not trimmed, so a space after a comma becomes part of the namespace.
-            string[] prefixes = ns.Path.Split(',');
+            string[] paths = ns.Path.Split(',');
             foreach(Assembly assembly in assemblies) {
-                foreach(string path in prefixes) {
-                    string fullTypeName = path + "." + tempType;
+                foreach(string path in paths) {
+                    string fullTypeName = path + "." + typeName;
                     Type result = assembly.GetType(fullTypeName);
                     if(result != null)
                         return result;
@@ -149,12 +149,12 @@ namespace DevExpress.Xpf.DemoBase.DemoData {
             if(index < 0) {
                 throw new ArgumentOutOfRangeException();
             }
-            string tempStaticFieldName = path.Substring(index + 1);
+            string fieldName = path.Substring(index + 1);
             string typeName = path.Remove(index);
             Type type = GetType(typeName, assemblies);
             // GetField sees public fields only; a missing field makes this throw
             // NullReferenceException.
-            return type.GetField(tempStaticFieldName).GetValue(null);
+            return type.GetField(fieldName).GetValue(null);
         }
     }
 }
