@@ -135,13 +135,13 @@ namespace DevExpress.Xpf.DemoBase.DemoData {
 		public static Stream GetResourceStream(Assembly assembly, string path) {
 			return GetResourceStream(assembly, path, false);
 		}
-		public static Stream GetResourceStream(Assembly assembly, string path, bool pathIsPunctual) {
+		public static Stream GetResourceStream(Assembly assembly, string path, bool exactPath) {
 			IDictionaryEnumerator resourceEnumerator = GetResourcesEnumerator(assembly);
 			while(resourceEnumerator.MoveNext()) {
 				string key = (string)resourceEnumerator.Key;
-				// Unless pathIsPunctual, any key ending in "/" + path matches, so "a.png" finds
+				// Unless exactPath, any key ending in "/" + path matches, so "a.png" finds
 				// "images/a.png". The first match wins.
-				if(key == path || (!pathIsPunctual && key.EndsWith("/" + path)))
+				if(key == path || (!exactPath && key.EndsWith("/" + path)))
 					return resourceEnumerator.Value as Stream;
 			}
 			return null;
